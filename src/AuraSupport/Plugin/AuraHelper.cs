@@ -1,0 +1,214 @@
+using System.Linq;
+using UnityEngine;
+
+namespace AuraSupportPlugin
+{
+    public static class AuraHelper
+    {
+        public static AuraKey[] GetAuraKeys(params KeyCode[] keyCodes)
+        {
+            return keyCodes.Select(keyCode => GetAuraKey(keyCode)).ToArray();
+        }
+
+        public static AuraKey GetAuraKey(KeyCode keyCode)
+        {
+            switch (keyCode)
+            {
+                case KeyCode.Escape:
+                    return AuraKey.kESCAPE;
+                case KeyCode.Alpha1:
+                    return AuraKey.k1;
+                case KeyCode.Alpha2:
+                    return AuraKey.k2;
+                case KeyCode.Alpha3:
+                    return AuraKey.k3;
+                case KeyCode.Alpha4:
+                    return AuraKey.k4;
+                case KeyCode.Alpha5:
+                    return AuraKey.k5;
+                case KeyCode.Alpha6:
+                    return AuraKey.k6;
+                case KeyCode.Alpha7:
+                    return AuraKey.k7;
+                case KeyCode.Alpha8:
+                    return AuraKey.k8;
+                case KeyCode.Alpha9:
+                    return AuraKey.k9;
+                case KeyCode.Alpha0:
+                    return AuraKey.k0;
+                case KeyCode.Minus:
+                    return AuraKey.kMINUS;
+                case KeyCode.Equals:
+                    return AuraKey.kEQUALS;
+                case KeyCode.Backspace:
+                    return AuraKey.kBACK;
+                case KeyCode.Tab:
+                    return AuraKey.kTAB;
+                case KeyCode.Q:
+                    return AuraKey.kQ;
+                case KeyCode.W:
+                    return AuraKey.kW;
+                case KeyCode.E:
+                    return AuraKey.kE;
+                case KeyCode.R:
+                    return AuraKey.kR;
+                case KeyCode.T:
+                    return AuraKey.kT;
+                case KeyCode.Y:
+                    return AuraKey.kY;
+                case KeyCode.U:
+                    return AuraKey.kU;
+                case KeyCode.I:
+                    return AuraKey.kI;
+                case KeyCode.O:
+                    return AuraKey.kO;
+                case KeyCode.P:
+                    return AuraKey.kP;
+                case KeyCode.LeftBracket:
+                    return AuraKey.kLBRACKET;
+                case KeyCode.RightBracket:
+                    return AuraKey.kRBRACKET;
+                case KeyCode.Return:
+                    return AuraKey.kRETURN;
+                case KeyCode.A:
+                    return AuraKey.kA;
+                case KeyCode.S:
+                    return AuraKey.kS;
+                case KeyCode.D:
+                    return AuraKey.kD;
+                case KeyCode.F:
+                    return AuraKey.kF;
+                case KeyCode.G:
+                    return AuraKey.kG;
+                case KeyCode.H:
+                    return AuraKey.kH;
+                case KeyCode.J:
+                    return AuraKey.kJ;
+                case KeyCode.K:
+                    return AuraKey.kK;
+                case KeyCode.L:
+                    return AuraKey.kL;
+                case KeyCode.Semicolon:
+                    return AuraKey.kSEMICOLON;
+                case KeyCode.Quote:
+                    return AuraKey.kAPOSTROPHE;
+                case KeyCode.BackQuote:
+                    return AuraKey.kGRAVE;
+                case KeyCode.Backslash:
+                    return AuraKey.kBACKSLASH;
+                case KeyCode.Z:
+                    return AuraKey.kZ;
+                case KeyCode.X:
+                    return AuraKey.kX;
+                case KeyCode.C:
+                    return AuraKey.kC;
+                case KeyCode.V:
+                    return AuraKey.kV;
+                case KeyCode.B:
+                    return AuraKey.kB;
+                case KeyCode.N:
+                    return AuraKey.kN;
+                case KeyCode.M:
+                    return AuraKey.kM;
+                case KeyCode.Comma:
+                    return AuraKey.kCOMMA;
+                case KeyCode.Period:
+                    return AuraKey.kPERIOD;
+                case KeyCode.Slash:
+                    return AuraKey.kSLASH;
+                case KeyCode.KeypadMultiply:
+                    return AuraKey.kMULTIPLY;
+                case KeyCode.Space:
+                    return AuraKey.kSPACE;
+                case KeyCode.CapsLock:
+                    return AuraKey.kCAPITAL;
+                case KeyCode.F1:
+                    return AuraKey.kF1;
+                case KeyCode.F2:
+                    return AuraKey.kF2;
+                case KeyCode.F3:
+                    return AuraKey.kF3;
+                case KeyCode.F4:
+                    return AuraKey.kF4;
+                case KeyCode.F5:
+                    return AuraKey.kF5;
+                case KeyCode.F6:
+                    return AuraKey.kF6;
+                case KeyCode.F7:
+                    return AuraKey.kF7;
+                case KeyCode.F8:
+                    return AuraKey.kF8;
+                case KeyCode.F9:
+                    return AuraKey.kF9;
+                case KeyCode.F10:
+                    return AuraKey.kF10;
+                case KeyCode.Numlock:
+                    return AuraKey.kNUMLOCK;
+                case KeyCode.ScrollLock:
+                    return AuraKey.kSCROLL;
+                case KeyCode.Keypad7:
+                    return AuraKey.kNUMPAD7;
+                case KeyCode.Keypad8:
+                    return AuraKey.kNUMPAD8;
+                case KeyCode.Keypad9:
+                    return AuraKey.kNUMPAD9;
+                case KeyCode.KeypadMinus:
+                    return AuraKey.kSUBTRACT;
+                case KeyCode.Keypad4:
+                    return AuraKey.kNUMPAD4;
+                case KeyCode.Keypad5:
+                    return AuraKey.kNUMPAD5;
+                case KeyCode.Keypad6:
+                    return AuraKey.kNUMPAD6;
+                case KeyCode.KeypadPlus:
+                    return AuraKey.kADD;
+                case KeyCode.Keypad1:
+                    return AuraKey.kNUMPAD1;
+                case KeyCode.Keypad2:
+                    return AuraKey.kNUMPAD2;
+                case KeyCode.Keypad3:
+                    return AuraKey.kNUMPAD3;
+                case KeyCode.Keypad0:
+                    return AuraKey.kNUMPAD0;
+                case KeyCode.KeypadPeriod:
+                    return AuraKey.kDECIMAL;
+                case KeyCode.F11:
+                    return AuraKey.kF11;
+                case KeyCode.F12:
+                    return AuraKey.kF12;
+                case KeyCode.KeypadEnter:
+                    return AuraKey.kNUMPADENTER;
+                case KeyCode.KeypadDivide:
+                    return AuraKey.kDIVIDE;
+                case KeyCode.SysReq:
+                    return AuraKey.kSYSRQ;
+                case KeyCode.Pause:
+                    return AuraKey.kPAUSE;
+                case KeyCode.Home:
+                    return AuraKey.kHOME;
+                case KeyCode.UpArrow:
+                    return AuraKey.kUP;
+                case KeyCode.PageUp:
+                    return AuraKey.kPRIOR;
+                case KeyCode.LeftArrow:
+                    return AuraKey.kLEFT;
+                case KeyCode.RightArrow:
+                    return AuraKey.kRIGHT;
+                case KeyCode.End:
+                    return AuraKey.kEND;
+                case KeyCode.DownArrow:
+                    return AuraKey.kDOWN;
+                case KeyCode.PageDown:
+                    return AuraKey.kNEXT;
+                case KeyCode.Insert:
+                    return AuraKey.kINSERT;
+                case KeyCode.Delete:
+                    return AuraKey.kDELETE;
+                case KeyCode.Help:
+                    return AuraKey.kFN;
+                default:
+                    return AuraKey.kNONE;
+            }
+        }
+    }
+}

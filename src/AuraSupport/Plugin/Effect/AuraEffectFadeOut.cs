@@ -1,0 +1,11 @@
+using Newtonsoft.Json;
+
+namespace AuraSupportPlugin
+{
+    [JsonObject]
+    public sealed class AuraEffectFadeOut : AuraEffectBase
+    {
+        [JsonProperty]
+        public readonly float Time;
+    }
+}

@@ -1,0 +1,31 @@
+using System.Net.Sockets;
+
+namespace AuraSupportPlugin
+{
+    // "-tcp " port
+    internal sealed class AuraClient
+    {
+        private readonly TcpClient Client;
+        private readonly ushort Port;
+
+        public bool Connected { get { return Client.Connected; } }
+
+        public void Connect()
+        {
+            Client.Connect(System.Net.IPAddress.Loopback, Port);
+        }
+
+        public void Disconnect()
+        {
+            Client.Close();
+        }
+
+        public void Send(byte[] data)
+        {
+            if (Client.Connected)
+            {
+                Client.Client.Send(data);
+            }
+        }
+    }
+}

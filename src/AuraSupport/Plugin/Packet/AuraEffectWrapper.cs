@@ -1,0 +1,14 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace AuraSupportPlugin
+{
+    [JsonObject]
+    internal sealed class AuraEffectWrapper
+    {
+        [JsonProperty]
+        public readonly string Name;
+        [JsonProperty]
+        public readonly IAuraEffect Data;
+    }
+}

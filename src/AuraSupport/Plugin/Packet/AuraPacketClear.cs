@@ -1,0 +1,11 @@
+using Newtonsoft.Json;
+
+namespace AuraSupportPlugin
+{
+    [JsonObject]
+    internal sealed class AuraPacketClear : IAuraPacket
+    {
+        [JsonProperty]
+        public readonly uint Color;
+    }
+}

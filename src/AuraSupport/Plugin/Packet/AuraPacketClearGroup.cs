@@ -1,0 +1,11 @@
+using Newtonsoft.Json;
+
+namespace AuraSupportPlugin
+{
+    [JsonObject]
+    internal sealed class AuraPacketClearGroup : IAuraPacket
+    {
+        [JsonProperty]
+        public readonly uint Group;
+    }
+}

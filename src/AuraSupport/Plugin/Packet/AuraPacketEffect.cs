@@ -1,0 +1,13 @@
+using Newtonsoft.Json;
+
+namespace AuraSupportPlugin
+{
+    [JsonObject]
+    internal sealed class AuraPacketEffect : IAuraPacket
+    {
+        [JsonProperty]
+        public readonly uint Group;
+        [JsonProperty]
+        public readonly AuraEffectWrapper Effect;
+    }
+}
