@@ -1,3 +1,4 @@
+using System.Linq;
 using Newtonsoft.Json;
 
 namespace AuraSupportPlugin
@@ -9,5 +10,11 @@ namespace AuraSupportPlugin
         public readonly uint Color;
         [JsonProperty]
         public readonly int[] Keys;
+
+        protected AuraEffectBase(uint color, AuraKey[] keys)
+        {
+            Color = color;
+            Keys = keys.Select(key => (int)key).ToArray();
+        }
     }
 }

@@ -7,5 +7,11 @@ namespace AuraSupportPlugin
     {
         [JsonProperty]
         public readonly float Time;
+
+        public AuraEffectFadeOut(uint color, AuraKey[] keys, float time)
+            : base(color, keys)
+        {
+            Time = time;
+        }
     }
 }

@@ -9,5 +9,12 @@ namespace AuraSupportPlugin
         public readonly float Period;
         [JsonProperty]
         public readonly uint Repeat;
+
+        public AuraEffectFlash(uint color, AuraKey[] keys, float period, uint repeat)
+            : base(color, keys)
+        {
+            Period = period;
+            Repeat = repeat;
+        }
     }
 }

@@ -8,6 +8,12 @@ namespace AuraSupportPlugin
         private readonly TcpClient Client;
         private readonly ushort Port;
 
+        public AuraClient(ushort port)
+        {
+            Client = new TcpClient();
+            Port = port;
+        }
+
         public bool Connected { get { return Client.Connected; } }
 
         public void Connect()

@@ -10,5 +10,11 @@ namespace AuraSupportPlugin
         public readonly string Name;
         [JsonProperty]
         public readonly IAuraEffect Data;
+
+        public AuraEffectWrapper(IAuraEffect effect)
+        {
+            Name = effect.GetType().Name;
+            Data = effect;
+        }
     }
 }

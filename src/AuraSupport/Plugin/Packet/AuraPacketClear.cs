@@ -7,5 +7,10 @@ namespace AuraSupportPlugin
     {
         [JsonProperty]
         public readonly uint Color;
+
+        public AuraPacketClear(uint color)
+        {
+            Color = color;
+        }
     }
 }

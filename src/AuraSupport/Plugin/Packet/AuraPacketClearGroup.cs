@@ -7,5 +7,10 @@ namespace AuraSupportPlugin
     {
         [JsonProperty]
         public readonly uint Group;
+
+        public AuraPacketClearGroup(uint group)
+        {
+            Group = group;
+        }
     }
 }

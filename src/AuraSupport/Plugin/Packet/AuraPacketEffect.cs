@@ -9,5 +9,11 @@ namespace AuraSupportPlugin
         public readonly uint Group;
         [JsonProperty]
         public readonly AuraEffectWrapper Effect;
+
+        public AuraPacketEffect(uint group, IAuraEffect effect)
+        {
+            Group = group;
+            Effect = new AuraEffectWrapper(effect);
+        }
     }
 }

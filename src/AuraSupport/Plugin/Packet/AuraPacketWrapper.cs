@@ -10,5 +10,11 @@ namespace AuraSupportPlugin
         public readonly string Name;
         [JsonProperty]
         public readonly IAuraPacket Data;
+
+        public AuraPacketWrapper(IAuraPacket packet)
+        {
+            Name = packet.GetType().Name;
+            Data = packet;
+        }
     }
 }
