@@ -1,0 +1,6 @@
+namespace AuraSupportPlugin
+{
+    public interface IAuraEffect
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace AuraSupportPlugin
+{
+    internal interface IAuraPacket
+    {
+    }
+}
