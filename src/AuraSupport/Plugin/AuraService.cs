@@ -40,6 +40,10 @@ namespace AuraSupportPlugin
             }
 
             AuraClient.Connect();
+            if (!AuraClient.Connected)
+            {
+                Quit();
+            }
             return AuraClient.Connected;
         }
 
@@ -50,6 +54,7 @@ namespace AuraSupportPlugin
                 AuraProcess.EnableRaisingEvents = false;
                 AuraProcess.Kill();
                 AuraProcess.Dispose();
+                AuraProcess = null;
             }
             AuraClient.Disconnect();
         }

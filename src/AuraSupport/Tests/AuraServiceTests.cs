@@ -47,7 +47,7 @@ namespace AuraSupportPlugin
             Directory.CreateDirectory("Auras");
             try
             {
-                File.WriteAllText("Auras/Aura2.exe", "#!/bin/sh\necho \"$$ $@\" > Auras/args.tmp\nmv Auras/args.tmp Auras/args\nexec sleep 60\n");
+                File.WriteAllText("Auras/Aura2.exe", "#!/bin/sh\necho \"$$ $@\" > Auras/args.tmp\nmv Auras/args.tmp Auras/args\nsleep 1\ntouch Auras/alive\nexec sleep 60\n");
                 File.SetUnixFileMode("Auras/Aura2.exe", UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
 
                 using (Connect())
@@ -63,6 +63,14 @@ namespace AuraSupportPlugin
                     Service.Quit();
                     Assert.True(process.WaitForExit(5000));
                 }
+
+                // Aura2.exe is not listening yet: Init returns false and ends it, and a later Quit is harmless.
+                Listener.Stop();
+                File.Delete("Auras/alive");
+                Assert.False(Service.Init(Port));
+                Thread.Sleep(2000);
+                Assert.False(File.Exists("Auras/alive"));
+                Service.Quit();
             }
             finally
             {

@@ -18,7 +18,13 @@ namespace AuraSupportPlugin
 
         public void Connect()
         {
-            Client.Connect(System.Net.IPAddress.Loopback, Port);
+            try
+            {
+                Client.Connect(System.Net.IPAddress.Loopback, Port);
+            }
+            catch (SocketException)
+            {
+            }
         }
 
         public void Disconnect()
