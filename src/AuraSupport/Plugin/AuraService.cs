@@ -86,7 +86,6 @@ namespace AuraSupportPlugin
 
         private void AuraProcess_Exited(object sender, EventArgs args)
         {
-            var process = sender as Process;
         }
     }
 }
